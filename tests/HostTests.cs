@@ -6,7 +6,7 @@ public class HostTests
 {
     static string Play(string lines)
     {
-        (Application.isPlaying, Time.timeScale) = (true, 1);
+        (Score.StartGame, Application.isPlaying, Time.timeScale) = (false, true, 1);
         Host.Load();
         return lines.Split(' ').Aggregate("", (_, line) => Host.Play(line));
     }
@@ -16,6 +16,7 @@ public class HostTests
     [InlineData("GameStart Space 30", "Player (0.0, 2.", "Player (0.0, 0.0)")]
     [InlineData("GameStart Space 30 Space 60", "Player (0.0, 0.0)", "DeadEffect")]
     [InlineData("GameStart 240", "DeadEffect|Board (0.0, 0.0)| 0 189 189", "Player")]
+    [InlineData("GameStart 240 Retry", "Block", "DeadEffect")]
     [InlineData("GameStart 240 Back 60", "Title (0.0, 0.0)| 0 0 0", "Block")]
     public void Jobs(string lines, string shown, string notShown)
     {

@@ -16,7 +16,7 @@ public class Score : MonoBehaviour
     [SerializeField]
     GameObject objectgenerater;
     
-    public bool StartGame;
+    public static bool StartGame;
 
     public int coinCount;
     public int scoreCount;
