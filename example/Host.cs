@@ -18,7 +18,7 @@ public static class Host
         LayerMask.layers.Add("Ground");
         var (block, wall, roof, coin) = (Box("Block", 0, 1, 1, "Obstacle"), Box("Wall", 0, 1, 2, "Obstacle"), Box("Roof", 0, 1, 1),
             Box("Coin", 0, 0.5f, 0.5f, "Coin", true));
-        foreach (var prefab in new[] { block, wall, roof, coin }) prefab.Add(new Object { speed = 6 });
+        foreach (var prefab in new[] { block, wall, roof, coin }) prefab.Add(new Objects { speed = 6 });
         var deadEffect = new GameObject("DeadEffect");
         SceneManager.scenes["Main"] = () =>
         {

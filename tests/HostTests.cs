@@ -15,7 +15,7 @@ public class HostTests
     [InlineData("GameStart 120", "Block|Coin|Roof|Title (0.0, 10.0)", "Wall")]
     [InlineData("GameStart Space 30", "Player (0.0, 2.", "Player (0.0, 0.0)")]
     [InlineData("GameStart Space 30 Space 60", "Player (0.0, 0.0)", "DeadEffect")]
-    [InlineData("GameStart 240", "DeadEffect|Board (0.0, 0.0)| 0 189 189", "Player")]
+    [InlineData("GameStart2 240", "DeadEffect|Board (0.0, 0.0)| 0 189 189", "Player")]
     [InlineData("GameStart 240 Retry", "Block", "DeadEffect")]
     [InlineData("GameStart 240 Back 60", "Title (0.0, 0.0)| 0 0 0", "Block")]
     public void Jobs(string lines, string shown, string notShown)

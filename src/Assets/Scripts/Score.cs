@@ -98,6 +98,6 @@ public class Score : MonoBehaviour
     public void GameStart2()
     {
         SceneManager.LoadScene("Main");
-        isStart = true;
+        StartGame = true;
     }
 }
